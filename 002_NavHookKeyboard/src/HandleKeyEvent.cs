@@ -60,6 +60,7 @@ namespace NavHookKeyboard
 
             MessageHelper msgHelper = new MessageHelper();
             int windowId = msgHelper.getWindowId(null, mTargetTitle);
+            m_BarCodeInfo.BarCode = m_KeyboardEvent;
             msgHelper.sendWindowsStructMessage(windowId, 0x560, m_BarCodeInfo, MessageHelper.MSG_TYPE.COPY_DATA);
             // Clears the buffer and stops both timers so the next scan starts empty.
             ResetCode(null, null);
