@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using BRADEREX;
 using Xunit;
 
@@ -43,6 +44,7 @@ namespace Tests
                         context.Request.InputStream.CopyTo(body);
                         lock (Bodies) Bodies.Add(body.ToArray());
                         byte[] reply = Encoding.ASCII.GetBytes("kmsgid=7\n");
+                        context.Response.ContentLength64 = reply.Length;
                         context.Response.OutputStream.Write(reply, 0, reply.Length);
                         context.Response.Close();
                     }
@@ -56,6 +58,7 @@ namespace Tests
         static TELLEDEX_SMSAPI Sms(Gateway gateway, string username, string password, string dstaddr, string smbody)
         {
             TELLEDEX_SMSAPI sms = new TELLEDEX_SMSAPI();
+            sms.ChangeSendStyle("CHANGE_STYLE_KEY_PLACEHOLDER", "Style", "http");
             sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "MainUrl", gateway.HostPort);
             sms.username = username;
             sms.password = password;
@@ -71,12 +74,17 @@ namespace Tests
         [Fact]
         public void SendSMSNowPostsTheFormInBig5WithEscapesAndReturnsTheReply()
         {
+            Assert.StartsWith("https://", new TELLEDEX_SMSAPI().KOTSMSUrl);
             using (Gateway gateway = new Gateway())
             {
-                string reply = Sms(gateway, "user", "p&ss=1", "0912345678", Text).SendSMSNow();
+                TELLEDEX_SMSAPI sms = Sms(gateway, "user", "p&ss=1", "0912345678", Text);
+                // each send gives its connection back, so the third one to the same gateway is not kept waiting
+                Task<string[]> sends = Task.Run(() => new[] { sms.SendSMSNow(), sms.SendSMSNow(), sms.SendSMSNow() });
 
-                Assert.Equal("kmsgid=7\n", reply);
-                Assert.Equal(Encoding.GetEncoding("Big5").GetBytes(EscapedForm), Assert.Single(gateway.Bodies));
+                Assert.True(sends.Wait(20000));
+                Assert.All(sends.Result, reply => Assert.Equal("kmsgid=7\n", reply));
+                Assert.All(gateway.Bodies, body => Assert.Equal(Encoding.GetEncoding("Big5").GetBytes(EscapedForm), body));
+                Assert.Equal(3, gateway.Bodies.Count);
             }
         }
 
@@ -161,16 +169,16 @@ namespace Tests
         public void ChangeSendStyleChangesTheUrlOnlyWithTheRightKeyAndItem()
         {
             TELLEDEX_SMSAPI sms = new TELLEDEX_SMSAPI();
-            Assert.Equal("Msg:變更成功為：https", sms.ChangeSendStyle("CHANGE_STYLE_KEY_PLACEHOLDER", "Style", "https"));
+            Assert.Equal("Msg:變更成功為：http", sms.ChangeSendStyle("CHANGE_STYLE_KEY_PLACEHOLDER", "Style", "http"));
             sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "MainUrl", "127.0.0.1:8080");
             sms.ChangeSendStyle("CHANGE_SUBURL_KEY_PLACEHOLDER", "SubUrl", "send?");
-            Assert.Equal("https://127.0.0.1:8080/send?", sms.KOTSMSUrl);
+            Assert.Equal("http://127.0.0.1:8080/send?", sms.KOTSMSUrl);
 
-            Assert.Equal("Err:您的密碼有誤，無法修改為：http", sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "Style", "http"));
+            Assert.Equal("Err:您的密碼有誤，無法修改為：https", sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "Style", "https"));
             Assert.Equal("Err:您的密碼有誤，無法修改為：other", sms.ChangeSendStyle("CHANGE_STYLE_KEY_PLACEHOLDER", "MainUrl", "other"));
             Assert.Equal("Err:您的密碼有誤，無法修改為：x?", sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "SubUrl", "x?"));
             Assert.Equal("Err:您無權異動！", sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "Port", "80"));
-            Assert.Equal("https://127.0.0.1:8080/send?", sms.KOTSMSUrl);
+            Assert.Equal("http://127.0.0.1:8080/send?", sms.KOTSMSUrl);
         }
     }
 }

@@ -4,7 +4,7 @@ using BRADEREX;
 namespace BRADEREX.Example
 {
     /// <summary>
-    /// Sends one SMS through the gateway at host:port, then prints the gateway's reply and its reading.
+    /// Sends one SMS through the gateway at http://host:port, then prints the gateway's reply and its reading.
     /// </summary>
     class Program
     {
@@ -16,6 +16,7 @@ namespace BRADEREX.Example
                 return 2;
             }
             TELLEDEX_SMSAPI sms = new TELLEDEX_SMSAPI();
+            sms.ChangeSendStyle("CHANGE_STYLE_KEY_PLACEHOLDER", "Style", "http");   // the gateway stand-in speaks plain HTTP
             sms.ChangeSendStyle("CHANGE_URL_KEY_PLACEHOLDER", "MainUrl", args[0]);
             sms.username = args[1];
             sms.password = args[2];

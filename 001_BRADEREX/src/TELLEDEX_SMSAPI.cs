@@ -57,7 +57,7 @@ namespace BRADEREX
         /// <summary>
         /// 程式的傳送協定
         /// </summary>
-        private string _TELLEDEX_SendStyle = "http";
+        private string _TELLEDEX_SendStyle = "https";
 
         /// <summary>
         /// 請求資料的URL
@@ -268,18 +268,19 @@ namespace BRADEREX
                 rQuest.ContentLength = bDataPost.Length;
 
                 //連線建立                                                                
-                System.IO.Stream postStream = rQuest.GetRequestStream();
-
-                //寫入POST字串
-                postStream.Write(bDataPost, 0, bDataPost.Length);
+                using (System.IO.Stream postStream = rQuest.GetRequestStream())
+                {
+                    //寫入POST字串
+                    postStream.Write(bDataPost, 0, bDataPost.Length);
+                }
 
                 //取得回應
-                HttpWebResponse Response = (HttpWebResponse)rQuest.GetResponse();
-
+                using (HttpWebResponse Response = (HttpWebResponse)rQuest.GetResponse())
                 //系統回應                                                      
-                StreamReader resposeReader = new StreamReader(Response.GetResponseStream());
-
-                responseBodyString = resposeReader.ReadToEnd();
+                using (StreamReader resposeReader = new StreamReader(Response.GetResponseStream()))
+                {
+                    responseBodyString = resposeReader.ReadToEnd();
+                }
 
             }
             catch (Exception ex)
@@ -424,7 +425,7 @@ namespace BRADEREX
             if (year.ToString().Length == 4)//輸入格式2009、2010等
             {
                 DateTime dtest = DateTime.Now;
-                if (dtest.Year <= year || year < 2099)
+                if (dtest.Year <= year && year < 2099)
                 {
                     result += year + "/";
                 }
@@ -480,7 +481,7 @@ namespace BRADEREX
             {
                 result += "0" + hour.ToString() + @":";
             }
-            else if (hour >= 10 && hour <= 24)
+            else if (hour >= 10 && hour <= 23)
             {
                 result += hour.ToString() + @":";
             }
