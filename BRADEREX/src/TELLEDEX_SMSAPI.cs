@@ -205,9 +205,7 @@ namespace BRADEREX
                 ParameterString.Append("&vldtime=").Append(EncodeFormValue(_TELLEDEX_vldtime));
                 ParameterString.Append("&response=").Append(EncodeFormValue(_TELLEDEX_response));
 
-                string msg = httpPost(KOTSMSUrl, ParameterString.ToString(), SMSEncode);
-
-                return msg;
+                return httpPost(KOTSMSUrl, ParameterString.ToString(), SMSEncode);
             }
             else
             {
@@ -424,8 +422,7 @@ namespace BRADEREX
 
             if (year.ToString().Length == 4)//輸入格式2009、2010等
             {
-                DateTime dtest = DateTime.Now;
-                if (dtest.Year <= year && year < 2099)
+                if (DateTime.Now.Year <= year && year < 2099)
                 {
                     result += year + "/";
                 }
@@ -531,12 +528,9 @@ namespace BRADEREX
             StringBuilder result = new StringBuilder();
             if (EncodeMethod == EncodingbyApp.Big5 || EncodeMethod == EncodingbyApp.Default)
             {
-                char[] word = new char[0];
-                word = OriWords.ToCharArray();
-                foreach (char Unit in word)
+                foreach (char Unit in OriWords)
                 {
-                    string AddWords = checkWords(Unit);
-                    result.Append(AddWords);
+                    result.Append(checkWords(Unit));
                 }
             }
             else
